@@ -231,20 +231,6 @@ public static class ViewBindings
     {
         Dictionary<T, ViewBase> views = new Dictionary<T, ViewBase>();
         List<T> existing = new List<T>(collection);
-        List<T> sceneModels = new List<T>();
-        if (sceneFirst && parent != null)
-        {
-            foreach (Transform child in parent.children)
-            {
-                ViewBase childView = child.behaviour as ViewBase;
-                if (childView != null && childView.ViewModelObject is T)
-                {
-                    views[(T)childView.ViewModelObject] = childView;
-                    sceneModels.Add((T)childView.ViewModelObject);
-                }
-            }
-        }
-
         Action<T> add = (item) =>
         {
             ViewBase itemView;
@@ -271,9 +257,17 @@ public static class ViewBindings
             }
         };
 
-        foreach (T item in sceneModels)
+        if (sceneFirst && parent != null)
         {
-            collection.Add(item);
+            foreach (Transform child in parent.children)
+            {
+                ViewBase childView = child.behaviour as ViewBase;
+                if (childView != null && childView.ViewModelObject is T)
+                {
+                    views[(T)childView.ViewModelObject] = childView;
+                    collection.Add((T)childView.ViewModelObject);
+                }
+            }
         }
 
         foreach (T item in existing)
