@@ -90,7 +90,7 @@ public class RPGGunViewViewBase : RPGGunViewBase
             // The factory casts with "as", so an item that is not an RPGBulletViewModel reaches
             // CreateRPGBulletsView as null. The container and scene-first flag are passed straight
             // through from the inspector fields above.
-            ViewBindings.BindToViewCollection<RPGBulletViewModel>(this, RPGGun._RPGBulletsProperty, (view) => CreateRPGBulletsView(view as RPGBulletViewModel), RPGBulletsAdded, RPGBulletsRemoved, _RPGBulletsContainer, _RPGBulletsSceneFirst);
+            ViewBindings.BindToViewCollection<RPGBulletViewModel>(this, RPGGun._RPGBulletsProperty, (item) => CreateRPGBulletsView(item as RPGBulletViewModel), RPGBulletsAdded, RPGBulletsRemoved, _RPGBulletsContainer, _RPGBulletsSceneFirst);
         }
 
         if (_BindFireState)
@@ -411,7 +411,7 @@ public class SpawnWaveViewViewBase : SpawnWaveViewBase
         {
             // The factory casts with "as", so a non-EnemyViewModel item arrives as null. The
             // container and scene-first flag come from the inspector fields above.
-            ViewBindings.BindToViewCollection<EnemyViewModel>(this, SpawnWave._EnemyProperty, (view) => CreateEnemyView(view as EnemyViewModel), EnemyAdded, EnemyRemoved, _EnemyContainer, _EnemySceneFirst);
+            ViewBindings.BindToViewCollection<EnemyViewModel>(this, SpawnWave._EnemyProperty, (item) => CreateEnemyView(item as EnemyViewModel), EnemyAdded, EnemyRemoved, _EnemyContainer, _EnemySceneFirst);
         }
 
         if (_BindShouldCreateEnemy)
@@ -482,7 +482,7 @@ public class TombStoneViewViewBase : TombStoneViewBase
         {
             // Same collection binding as in SpawnWaveViewViewBase, fed by this view's own Enemy
             // container and scene-first flag.
-            ViewBindings.BindToViewCollection<EnemyViewModel>(this, TombStone._EnemyProperty, (view) => CreateEnemyView(view as EnemyViewModel), EnemyAdded, EnemyRemoved, _EnemyContainer, _EnemySceneFirst);
+            ViewBindings.BindToViewCollection<EnemyViewModel>(this, TombStone._EnemyProperty, (item) => CreateEnemyView(item as EnemyViewModel), EnemyAdded, EnemyRemoved, _EnemyContainer, _EnemySceneFirst);
         }
 
         if (_BindShouldCreateEnemy)
