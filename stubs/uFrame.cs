@@ -262,10 +262,10 @@ public static class ViewBindings
             foreach (Transform child in parent.children)
             {
                 ViewBase childView = child.behaviour as ViewBase;
-                if (childView != null && childView.ViewModelObject is T)
+                if (childView != null && childView.ViewModelObject is T model)
                 {
-                    views[(T)childView.ViewModelObject] = childView;
-                    collection.Add((T)childView.ViewModelObject);
+                    views[model] = childView;
+                    collection.Add(model);
                 }
             }
         }
